@@ -35,7 +35,8 @@ namespace UnityEngine {
 		public static void Pass (float seconds)
 		{
 			float end = time + seconds;
-			for (var d = due.OrderBy (e => e.at).FirstOrDefault (); d.run != null && d.at <= end; d = due.OrderBy (e => e.at).FirstOrDefault ()) {
+			while (due.Exists (e => e.at <= end)) {
+				var d = due.OrderBy (e => e.at).First ();
 				due.Remove (d);
 				time = d.at;
 				d.run ();
